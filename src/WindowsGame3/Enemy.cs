@@ -49,13 +49,13 @@ namespace WindowsGame3
                 }
                 for (int j = 0; j < Bullet.Rectanlges.Length; j++)
                 {
-                    if (Bullet.Rectanlges[j].X > rectangles[i].X && Bullet.Rectanlges[j].X < rectangles[i].X + 40 && Bullet.Rectanlges[j].Y < rectangles[i].Y)
+                    if (Bullet.Rectanlges[j].X > rectangles[i].X && Bullet.Rectanlges[j].X < rectangles[i].X + 40 && Bullet.Rectanlges[j].Y < rectangles[i].Y && Bullet.Rectanlges[j].Y > rectangles[i].Y - 55)
                 {
                     rectangles[i].Y = -100;
                     integral += 2;
                 }
                 }
-                if (Spirit.SpiritLocation.X+20 > rectangles[i].X&& Spirit.SpiritLocation.X+20 < rectangles[i].X + 32 && Spirit.SpiritLocation.Y <rectangles[i].Y)
+                if (Spirit.SpiritLocation.X+20 > rectangles[i].X&& Spirit.SpiritLocation.X+20 < rectangles[i].X + 32 && Spirit.SpiritLocation.Y <rectangles[i].Y && rectangles[i].Y < Spirit.SpiritLocation.Y + 95)
                 {
                     Spirit.SpiritLocation = new Point(400, 500);
                     dieCount++;

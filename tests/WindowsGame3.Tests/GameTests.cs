@@ -110,12 +110,22 @@ namespace WindowsGame3.Tests
                 Game.dieCount = 0;
                 Spirit.SpiritLocation = new Point(100, 100);
                 enemies[0] = new Rectangle(600, 300, 40, 55);
-                enemies[1] = new Rectangle(100, 200, 40, 55);
-                Bullet.Rectanlges[0] = new Rectangle(620, 100, 9, 20);
+                enemies[1] = new Rectangle(100, 150, 40, 55);
+                Bullet.Rectanlges[0] = new Rectangle(620, 305, 9, 20);
                 chain.Update(new KeyboardState());
                 Assert.Equal(-100, enemies[0].Y);
                 Assert.Equal(2, Game.integral);
                 Assert.Equal(new Point(400, 500), Spirit.SpiritLocation);
+                Assert.Equal(1, Game.dieCount);
+                // Far apart in the same column: the bullet and the ship stay 200 px above the enemies.
+                Spirit.SpiritLocation = new Point(100, 100);
+                enemies[0] = new Rectangle(600, 300, 40, 55);
+                enemies[1] = new Rectangle(100, 300, 40, 55);
+                Bullet.Rectanlges[0] = new Rectangle(620, 100, 9, 20);
+                chain.Update(new KeyboardState());
+                Assert.Equal(302, enemies[0].Y);
+                Assert.Equal(2, Game.integral);
+                Assert.Equal(new Point(100, 100), Spirit.SpiritLocation);
                 Assert.Equal(1, Game.dieCount);
             }
         }
