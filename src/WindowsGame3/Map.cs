@@ -15,7 +15,7 @@ namespace WindowsGame3
         Texture2D cloud1;
         Texture2D cloud2;
 
-        Point p = new Point();
+        Point cloudOffset = new Point();
         Rectangle rectcloud1;
         Rectangle rectcloud2;
 
@@ -27,10 +27,10 @@ namespace WindowsGame3
         }
         public override void Update(KeyboardState input)
         {
-            if (p.Y - 450 > 700) p.Y = 0;
-            p.Y +=1;
-            rectcloud1 = new Rectangle(130, p.Y-89, 255, 89);
-            rectcloud2 = new Rectangle(600, p.Y-405, 207, 405);
+            if (cloudOffset.Y - 450 > 700) cloudOffset.Y = 0;
+            cloudOffset.Y +=1;
+            rectcloud1 = new Rectangle(130, cloudOffset.Y-89, 255, 89);
+            rectcloud2 = new Rectangle(600, cloudOffset.Y-405, 207, 405);
         }
         public override void Draw(SpriteBatch spritebatch)
         {

@@ -178,7 +178,7 @@ namespace WindowsGame3.Tests
                 chain.Update(new KeyboardState());
                 Assert.Equal(new Rectangle(130, 2 - 89, 255, 89), Field(map, "rectcloud1"));
                 Assert.Equal(new Rectangle(600, 2 - 405, 207, 405), Field(map, "rectcloud2"));
-                typeof(Map).GetField("p", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(map, new Point(0, 1151));
+                typeof(Map).GetField("cloudOffset", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(map, new Point(0, 1151));
                 chain.Update(new KeyboardState());
                 Assert.Equal(new Rectangle(130, 1 - 89, 255, 89), Field(map, "rectcloud1"));
             }
