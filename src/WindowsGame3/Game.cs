@@ -30,8 +30,6 @@ namespace WindowsGame3
         }
         public override void  Draw(SpriteBatch spritebatch)
         {
-            string s ="Integral:"+string.Format("{0}", integral );
-            string ss = "DieCount:" + string.Format("{0}", dieCount);
             ge.Draw(spritebatch);
             for (int i = 0; i < 2; i++)
             {
@@ -41,8 +39,8 @@ namespace WindowsGame3
                 }
                 spritebatch.Draw(texture, new Rectangle(0, i * 32, 32, 32), Color.AliceBlue);
             }
-            spritebatch.DrawString(sf,s,new Vector2(1,1),Color.Beige ); ;
-            spritebatch.DrawString(sf, ss, new Vector2(1, 20), Color.Beige); ;
+            spritebatch.DrawString(sf,"Integral:"+string.Format("{0}", integral ),new Vector2(1,1),Color.Beige );
+            spritebatch.DrawString(sf, "DieCount:" + string.Format("{0}", dieCount), new Vector2(1, 20), Color.Beige);
         }
     }
 }
