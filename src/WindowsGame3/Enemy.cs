@@ -42,7 +42,7 @@ namespace WindowsGame3
                 {
                  rectangles[i].Y =0;
                  }
-                if (i == random.Next(1,10))
+                if (i == random.Next(1,rectangles.Length))
                 {
                     
                     EnemyBullet.Location = new Point(rectangles[i].X, rectangles[i].Y);
